@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class BCSelectChar : MonoBehaviour {
+
+	private int selectedId = 0;
+
+	public void BCCharSelect(int id)
+	{
+		Transform char1 = transform.Find ("char" + id);
+		// Only switches when the chosen character is hidden; selectedId starts at 0, so "char0" is
+		// assumed to be the one shown first.
+		if (!char1.gameObject.activeSelf) {
+			transform.Find ("char" + selectedId).gameObject.SetActive (false);
+			selectedId = id;
+			transform.Find ("char" + selectedId).gameObject.SetActive (true);
+		}
+	}
+}
