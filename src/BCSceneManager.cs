@@ -237,6 +237,7 @@ public class BCSceneManager : MonoBehaviour
 	public void BCMissCompleted(int[] pms)
 	{
 		values = pms;
+		PlayerPrefs.SetInt ("currmiss", PlayerPrefs.GetInt ("currmiss") + 1);
 		// Set before the coroutine so BCNoContinued picks the "missioncom" branch.
 		sceneid = 9;
 		StartCoroutine (BCGoCompleted ());
@@ -324,7 +325,7 @@ public class BCSceneManager : MonoBehaviour
 		}
 	}
 
-	public void RunAfterWatched()
+	public void RewardedWatched()
 	{
 		ingacvs.GetComponent<Animator> ().Play ("ingame");
 		mainroot.SendMessage ("BCGoAhead");
