@@ -39,6 +39,7 @@ namespace UnityEngine
 			foreach (GameObject g in objects.Where(g => g.transform.parent == null).ToArray()) Kill(g);
 			routines.Clear();
 			destroys.Clear();
+			levelToLoad = null;
 			building = true;
 			try { builder(); } finally { building = false; }
 			foreach (GameObject g in objects.Where(g => g.transform.parent == null).ToArray()) Activate(g);
