@@ -9,9 +9,9 @@ using UnityEngine.UI;
 string prefsFile = null;
 for (int i = 0; i + 1 < args.Length; i += 2)
 {
-	if (args[i] == "--lang") Application.systemLanguage = Enum.Parse<SystemLanguage>(args[i + 1]);
+	if (args[i] == "--lang" && Enum.TryParse(args[i + 1], out SystemLanguage language)) Application.systemLanguage = language;
 	else if (args[i] == "--prefs") prefsFile = args[i + 1];
-	else { Console.Error.WriteLine("unknown option " + args[i]); return 2; }
+	else { Console.Error.WriteLine("unknown option or language: " + args[i] + " " + args[i + 1]); return 2; }
 }
 if (prefsFile != null && File.Exists(prefsFile))
 {
@@ -64,7 +64,10 @@ static void Run(string[] w)
 			Host.Frame();
 			Host.Mouse(false, at);
 			break;
-		case "pref": SetPref(w[1], Arg(string.Join(" ", w.Skip(2)))); break;
+		case "pref":
+			string v = string.Join(" ", w.Skip(2));
+			SetPref(w[1], int.TryParse(v, out int n) ? n : v.Contains('.') && float.TryParse(v, out float f) ? f : v);
+			break;
 		case "prefs": foreach (var p in PlayerPrefs.all) Console.WriteLine(p.Key + " = " + p.Value); break;
 		case "net":
 			Application.internetReachability = w[1] == "on" ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
@@ -74,12 +77,11 @@ static void Run(string[] w)
 	}
 }
 
-// A whole number is an int, a comma list of them an int[], a number with a point a float, else a string.
+// A whole number is an int, a comma list of them an int[], else a string.
 static object Arg(string s)
 {
 	if (int.TryParse(s, out int i)) return i;
-	if (s.Contains(',') && s.Split(',').All(p => int.TryParse(p, out _))) return s.Split(',').Select(int.Parse).ToArray();
-	if (s.Contains('.') && float.TryParse(s, out float f)) return f;
+	if (s.Split(',').All(p => int.TryParse(p, out _))) return s.Split(',').Select(int.Parse).ToArray();
 	return s;
 }
 

@@ -8,7 +8,7 @@ namespace UnityEngine
 	public enum KeyCode { Backspace = 8, Escape = 27 }
 	public enum TouchPhase { Began }
 	public enum ScreenOrientation { Portrait = 1 }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork = 2 }
 	public enum SystemLanguage { Arabic = 1, English = 10, French = 14, German = 15, Indonesian = 20, Italian = 21, Portuguese = 28, Spanish = 34, Turkish = 37 }
 
 	public static class Time
