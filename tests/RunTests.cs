@@ -56,9 +56,12 @@ public class RunTests : SceneTest
 		Assert.Equal("ingame", State("ingacvs"));
 		Assert.False(Active("ingacvs/ingame/mission"));
 
+		At("finalcvs/MissionFailed").gameObject.AddComponent<Receiver>();
 		Send("manager", "BCRunnerCrashed", new[] { 1 });
 		Send("manager", "BCNoContinued");
+		Send("manager", "BCSendFValues");
 		Assert.Equal("missionfail", State("finalcvs"));
+		Assert.Equal(new[] { "BCSetValues 1" }, At("finalcvs/MissionFailed").GetComponent<Receiver>().got);
 	}
 
 	[Fact]
