@@ -77,7 +77,7 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
-		public Component AddComponent(Type type)
+		internal Component AddComponent(Type type)
 		{
 			var c = (Component)Activator.CreateInstance(type);
 			Attach(c);
