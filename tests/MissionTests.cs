@@ -64,6 +64,7 @@ public class MissionTests : SceneTest
 	[Theory]
 	[InlineData(20, 20, 700, "SetTeam1")]
 	[InlineData(36, 36, 940, "SetTeam2")]
+	[InlineData(71, 53, -860, "SetTeam2")]
 	public void MissionIdPicksTheMapSlot(int currmiss, int slot, int x, string secondMap)
 	{
 		StartHome(("currmiss", currmiss));
@@ -72,6 +73,8 @@ public class MissionTests : SceneTest
 		Assert.Equal(x, ((RectTransform)At("home/mission/scroller/groups")).anchoredPosition.x);
 		Assert.Equal(secondMap, At(Groups + "team1(Clone)").gameObject.GetComponent(secondMap)?.GetType().Name);
 		Assert.Equal(currmiss >= 36, At(Groups + "left").GetComponent<Image>().enabled);
+		Send("home/mission", "SetParameters");
+		Assert.Equal("MISSION " + (currmiss + 1), TextOf("home/mission/info/title"));
 	}
 
 	[Theory]
