@@ -59,11 +59,13 @@ static void Run(string[] w)
 		case "key": Host.Key(Enum.Parse<KeyCode>(w[1])); break;
 		case "touch": Host.Touch(); break;
 		case "click":
-			var at = new Vector3(float.Parse(w[1]), float.Parse(w[2]), 0);
+			string[] c = string.Join(" ", w.Skip(1)).Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			var at = new Vector3(float.Parse(c[0]), float.Parse(c[1]), 0);
 			Host.Mouse(true, at);
 			Host.Frame();
-			Host.Mouse(false, at);
+			Host.Mouse(false, c.Length > 3 ? new Vector3(float.Parse(c[2]), float.Parse(c[3]), 0) : at);
 			break;
+		case "tag": Find(w[1]).tag = w[2]; break;
 		case "pref":
 			string v = string.Join(" ", w.Skip(2));
 			SetPref(w[1], int.TryParse(v, out int n) ? n : v.Contains('.') && float.TryParse(v, out float f) ? f : v);
