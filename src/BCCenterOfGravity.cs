@@ -37,9 +37,10 @@ public class BCCenterOfGravity : MonoBehaviour {
       if (Physics.Raycast (transform.position, fwd, out hit, 256f)) {
         float distance = Vector3.Distance (transform.position, hit.point);
         float dis = distance - 10;
-        // On "hillside", any distance outside 8 to 12 lowers the root a fixed 2 units per frame.
+        // On "hillside", any distance outside 8 to 12 moves the root a fixed 2 units per frame
+        // toward 10: down when farther, up when closer.
         if (Mathf.Abs (dis) > 2f) {
-          transform.root.position -= new Vector3 (0f, 2f, 0f);
+          transform.root.position -= new Vector3 (0f, dis > 0 ? 2f : -2f, 0f);
         }
       }
     } else if ( currentBaseState.IsName ("jump") || currentBaseState.IsName ("jor")) {

@@ -39,7 +39,7 @@ public class RunnerTests : SceneTest
 		Assert.Equal(y + 0.5f, Height, 3);
 
 		Animator runner = At("mainroot/hver/hhor/runner").GetComponent<Animator>();
-		foreach (var (state, below, change) in new[] { ("jump", 7f, 3f), ("jor", 26f, 0f), ("gjump", 5f, 0f), ("hillside", 26f, -2f), ("hillside", 11f, 0f) })
+		foreach (var (state, below, change) in new[] { ("jump", 7f, 3f), ("jor", 26f, 0f), ("gjump", 5f, 0f), ("hillside", 26f, -2f), ("hillside", 7f, 2f), ("hillside", 11f, 0f) })
 		{
 			runner.Play(state);
 			Ground("gro", below);
