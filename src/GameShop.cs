@@ -236,10 +236,11 @@ SetWarning(2);
 }
 
 /// <summary>
-/// Hides the warning by hand instead of calling SetWarning, so warsid stays at its old value after
-/// this.
+/// Hides the warning by hand instead of calling SetWarning, and clears warsid so the back key
+/// closes the shop again.
 /// </summary>
 public void ClickedWarningBuy() {
+warsid = 0;
 transform.Find("warning").gameObject.SetActive(false);
 transform.Find("caption/close").gameObject.SetActive(true);
 // -1 is the argument sent with StoreBuPressedDown; what it selects is decided by the receiver.

@@ -41,8 +41,12 @@ public class ShopTests : SceneTest
 		Frames(1);
 		Assert.Contains("SendMessage OffShop has no receiver!", Printed());
 
+		Send("maincvs/shop", "NoEnoughGem");
 		Send("maincvs/shop/fwarn", "PressedBuy");
 		Assert.Contains("StoreBuPressedDown", Printed());
+		Host.Key(KeyCode.Escape);
+		Frames(1);
+		Assert.Contains("SendMessage OffShop has no receiver!", Printed());
 		Send("maincvs/shop/costs/1", "PressedCost");
 		Assert.Contains("PressedCost = 1", Printed());
 	}
