@@ -10,7 +10,9 @@ public class BCAudioPlay : MonoBehaviour {
 	
   // Update is called once per frame
   void Update () {
-    // Play is called from Update, so it runs every frame while enabled.
-    bend.Play ();
+    // Play is called only while the clip is not playing, so it is not restarted every frame.
+    if (!bend.isPlaying) {
+      bend.Play ();
+    }
   }
 }
