@@ -144,8 +144,8 @@ public class BCHomeArea : MonoBehaviour {
 	
 	public void BCHomeOfMMode () {
 		// An inactive canvas means this instance started on the mission screen from SetNextMission
-		// and never ran BCHomeActive. The home pose and lighting are applied here first; otherwise
-		// only the canvas animation is replayed.
+		// and never ran BCHomeActive. The home pose and lighting, then the selected character's
+		// own pose, are applied here first; otherwise only the canvas animation is replayed.
 		if(!maincvs.gameObject.activeSelf){
 			mainroot.localPosition = new Vector3(2078,1024,1055);
 			// Setting identity first has no effect, because the next line overwrites the rotation.
@@ -158,6 +158,7 @@ public class BCHomeArea : MonoBehaviour {
 			charlight.transform.rotation = Quaternion.identity;
 			charlight.transform.rotation = Quaternion.Euler(new Vector3(45, 60, 30));
 			charlight.GetComponent<Light>().intensity = 0.3f;
+			SetSpecificParam();
 			mainroot.gameObject.SetActive(true);
 			transform.Find("mission").gameObject.SetActive(false);
 			transform.Find("home").gameObject.SetActive(true);
