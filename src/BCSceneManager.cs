@@ -647,6 +647,7 @@ public class BCSceneManager : MonoBehaviour
 		int lastid = PlayerPrefs.GetInt ("xicharea");
 		switch (lastid) {
 		case 1:
+		case 2:
 			stareaid = Random.Range (3, 5);
 			break;
 		case 3:
