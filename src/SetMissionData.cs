@@ -123,7 +123,7 @@ public class SetMissionData : MonoBehaviour {
 				// no gap in the arrays.
 				count++;
 			}
-			catch(XmlException)
+			catch(System.Exception)
 			{
 			}
 		}
