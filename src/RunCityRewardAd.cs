@@ -27,11 +27,20 @@ public class RunCityRewardAd : MonoBehaviour
     public void ReqRewardVideo()
     {
         this.rewardBasedVideo = RewardBasedVideoAd.Instance;
-        // Each call adds the handlers again, and this runs after every finished video.
+        // This runs after every finished video, so the handlers are removed before they are added
+        // and each instance holds one pair; OnDestroy removes them.
+        this.rewardBasedVideo.OnAdRewarded -= this.HandleRewardBasedVideoRewarded;
+        this.rewardBasedVideo.OnAdClosed -= this.HandleRewardBasedVideoClosed;
         this.rewardBasedVideo.OnAdRewarded += this.HandleRewardBasedVideoRewarded;
         this.rewardBasedVideo.OnAdClosed += this.HandleRewardBasedVideoClosed;
 
         RequestRewardBasedVideo();
+    }
+
+    void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdRewarded -= this.HandleRewardBasedVideoRewarded;
+        RewardBasedVideoAd.Instance.OnAdClosed -= this.HandleRewardBasedVideoClosed;
     }
 
     void RequestRewardBasedVideo()

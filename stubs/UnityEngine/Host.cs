@@ -156,6 +156,7 @@ namespace UnityEngine
 				g.transform.parent = null;
 				objects.Remove(g);
 				foreach (Transform child in g.transform.children.ToArray()) Kill(child.gameObject);
+				foreach (MonoBehaviour mb in g.components.OfType<MonoBehaviour>().Where(mb => mb.awoken)) Call(mb, "OnDestroy", null);
 				foreach (Component c in g.components) c.destroyed = true;
 			}
 			else if (obj is Component c)
