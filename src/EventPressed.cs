@@ -30,6 +30,7 @@ yield return www;
 if (www.error != null) {
 transform.root.transform.SendMessage("PressEventButNoEthernet");
 }
+www.Dispose();
 }
 
 }

@@ -134,6 +134,7 @@ net = -1;
 } else {
 net = 1;
 }
+www.Dispose();
 }
 
 public void WarningClose() {

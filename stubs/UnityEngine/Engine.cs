@@ -107,7 +107,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>Sends nothing: fails as a request does when the device reports no connection.</summary>
-	public class WWW
+	public class WWW : IDisposable
 	{
 		public WWW(string url)
 		{
@@ -115,5 +115,8 @@ namespace UnityEngine
 		}
 
 		public string error { get; }
+
+		/// <summary>No request was sent, so there is nothing to release.</summary>
+		public void Dispose() { }
 	}
 }
