@@ -60,7 +60,7 @@ public class SetTeam0 : MonoBehaviour
                 // its slot.
                 cnt++;
             }
-            catch (XmlException) { }
+            catch (System.Exception) { }
         }
         CreateChild();
     }

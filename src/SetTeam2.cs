@@ -53,7 +53,7 @@ public class SetTeam2 : MonoBehaviour {
 				ras[j] = int.Parse(hue.ChildNodes.Item (2).InnerText);
 				rcs[j] = int.Parse(hue.ChildNodes.Item (3).InnerText);
 				j++;
-			}catch(XmlException){
+			}catch(System.Exception){
 			}
 		}
 		CreateChild ();
