@@ -86,20 +86,18 @@ public class SetTeam0 : MonoBehaviour
             mt = mxs.Length;
         }
         RectTransform nrt = transform.Find("n") as RectTransform;
-        RectTransform[] rtc;
         for (int k = 0; k < end; k++)
         {
-            rtc = new RectTransform[1];
-            rtc[0] = Instantiate(nrt) as RectTransform;
-            rtc[0].parent = this.transform;
-            rtc[0].GetComponent<RectTransform>().anchoredPosition3D = new Vector3(mxs[k], mys[k], 0);
-            rtc[0].GetComponent<RectTransform>().localScale = new Vector3(1f, 1f, 1f);
-            rtc[0].Find("down").GetComponent<Image>().sprite = upi;
-            rtc[0].transform.name = "" + k;
-            rtc[0].gameObject.SetActive(true);
-            rtc[0].Find("roo").gameObject.SetActive(true);
+            RectTransform ch = Instantiate(nrt);
+            ch.parent = this.transform;
+            ch.anchoredPosition3D = new Vector3(mxs[k], mys[k], 0);
+            ch.localScale = new Vector3(1f, 1f, 1f);
+            ch.Find("down").GetComponent<Image>().sprite = upi;
+            ch.name = "" + k;
+            ch.gameObject.SetActive(true);
+            ch.Find("roo").gameObject.SetActive(true);
             // The count pair is sent as rcs first, then ras.
-            int[] payArray = new int[2]
+            int[] counts = new int[2]
             {
                 rcs[k],
                 ras[k],
@@ -107,20 +105,20 @@ public class SetTeam0 : MonoBehaviour
             // When whstty is 2, the last done node gets SetGoRoos instead of SetRooCount.
             if (PlayerPrefs.GetInt("whstty") == 2 && k == end - 1)
             {
-                rtc[0].Find("roo").SendMessage("SetGoRoos", payArray);
+                ch.Find("roo").SendMessage("SetGoRoos", counts);
             }
             else
             {
-                rtc[0].Find("roo").SendMessage("SetRooCount", payArray);
+                ch.Find("roo").SendMessage("SetRooCount", counts);
             }
         }
         if (inthis)
         {
             RectTransform frt = transform.Find("f") as RectTransform;
-            RectTransform frtc = Instantiate(frt) as RectTransform;
+            RectTransform frtc = Instantiate(frt);
             frtc.parent = this.transform;
-            frtc.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(mxs[srt], mys[srt], 0);
-            frtc.GetComponent<RectTransform>().localScale = new Vector3(1f, 1f, 1f);
+            frtc.anchoredPosition3D = new Vector3(mxs[srt], mys[srt], 0);
+            frtc.localScale = new Vector3(1f, 1f, 1f);
             frtc.Find("up").Find("imge").GetComponent<Image>().sprite = imge;
             frtc.name = "fn";
             frtc.gameObject.SetActive(true);
@@ -129,14 +127,13 @@ public class SetTeam0 : MonoBehaviour
         // indexes out of range.
         for (int j = mt; j < 18; j++)
         {
-            rtc = new RectTransform[1];
-            rtc[0] = Instantiate(nrt) as RectTransform;
-            rtc[0].parent = this.transform;
-            rtc[0].GetComponent<RectTransform>().anchoredPosition3D = new Vector3(mxs[j], mys[j], 0);
-            rtc[0].GetComponent<RectTransform>().localScale = new Vector3(1f, 1f, 1f);
-            rtc[0].Find("up").gameObject.SetActive(true);
-            rtc[0].transform.name = "" + j;
-            rtc[0].gameObject.SetActive(true);
+            RectTransform ch = Instantiate(nrt);
+            ch.parent = this.transform;
+            ch.anchoredPosition3D = new Vector3(mxs[j], mys[j], 0);
+            ch.localScale = new Vector3(1f, 1f, 1f);
+            ch.Find("up").gameObject.SetActive(true);
+            ch.name = "" + j;
+            ch.gameObject.SetActive(true);
         }
     }
 }

@@ -38,20 +38,20 @@ public class SetTeam1 : MonoBehaviour {
 		// because CreateChild reads indexes 0 to 17.
 		xd.LoadXml (ta.text); //string xml
 		XmlNodeList nodes = xd.SelectNodes ("/scene0");
-		XmlNode tessob;
+		XmlNode scene;
 		int j = 0;
-		tessob = nodes.Item (0);
-		mxs = new int [tessob.ChildNodes.Count];
+		scene = nodes.Item (0);
+		mxs = new int [scene.ChildNodes.Count];
 		mys = new int [mxs.Length];
 		ras = new int [mxs.Length];
 		rcs = new int [mxs.Length];
 
-		foreach (XmlNode hue in tessob) {
+		foreach (XmlNode node in scene) {
 			try{
-				mxs[j] = int.Parse(hue.ChildNodes.Item (0).InnerText);
-				mys[j] = int.Parse(hue.ChildNodes.Item (1).InnerText);
-				ras[j] = int.Parse(hue.ChildNodes.Item (2).InnerText);
-				rcs[j] = int.Parse(hue.ChildNodes.Item (3).InnerText);
+				mxs[j] = int.Parse(node.ChildNodes.Item (0).InnerText);
+				mys[j] = int.Parse(node.ChildNodes.Item (1).InnerText);
+				ras[j] = int.Parse(node.ChildNodes.Item (2).InnerText);
+				rcs[j] = int.Parse(node.ChildNodes.Item (3).InnerText);
 				j++;
 			}catch(System.Exception){
 			}
@@ -60,19 +60,19 @@ public class SetTeam1 : MonoBehaviour {
 	}
 
 	void CreateChild(){
-		int issw;
+		int currfomiss;
 		int cur = 0;
 		int afcnt = 0;
 		int arcnt = 0;
 		inthis = false;
-		issw = PlayerPrefs.GetInt ("currfomiss");
+		currfomiss = PlayerPrefs.GetInt ("currfomiss");
 
 		// Saved missions 18 to 35 belong to this map. For example, 20 gives cur 2, so markers 0
 		// and 1 are finished, 2 has focus and 3 to 17 are pending. Any other value leaves all 18
 		// markers pending.
-		if(issw >= 18 && issw < 36){
+		if(currfomiss >= 18 && currfomiss < 36){
 			inthis = true;
-			cur = issw%18;
+			cur = currfomiss%18;
 			arcnt = cur;
 			afcnt = cur + 1;
 		}else{
@@ -80,44 +80,44 @@ public class SetTeam1 : MonoBehaviour {
 			afcnt = 0;
 		}
 
-		RectTransform ore1 = (RectTransform)transform.Find ("n");
+		RectTransform original = (RectTransform)transform.Find ("n");
 		RectTransform ch;
 		for (int i = 0; i < arcnt; i++) {
-			ch = (RectTransform)Instantiate (ore1);
+			ch = Instantiate (original);
 			ch.parent = transform;
-			ch.GetComponent<RectTransform>().anchoredPosition3D = new Vector3 (mxs[i], mys[i], 0f); 
-			ch.GetComponent<RectTransform>().localScale = new Vector3 (1f,1f,1f);
+			ch.anchoredPosition3D = new Vector3 (mxs[i], mys[i], 0f); 
+			ch.localScale = new Vector3 (1f,1f,1f);
 			ch.Find("down").GetComponent<UnityEngine.UI.Image>().sprite = upi;
-			ch.transform.name = string.Empty + i;
+			ch.name = string.Empty + i;
 			ch.gameObject.SetActive (true);
 			ch.Find("roo").gameObject.SetActive (true);
-			int[] rcara = new int[2];
-			rcara [0] = rcs [i];
-			rcara [1] = ras [i];
+			int[] counts = new int[2];
+			counts [0] = rcs [i];
+			counts [1] = ras [i];
 			// "roo" receives the counts ordered as rcs first, then ras.
-			ch.Find("roo").SendMessage ("SetRooCount",rcara);
+			ch.Find("roo").SendMessage ("SetRooCount",counts);
 		}
 
 		if(inthis){
-			ore1 = (RectTransform)transform.Find ("f");
-			ch = (RectTransform)Instantiate (ore1);
+			original = (RectTransform)transform.Find ("f");
+			ch = Instantiate (original);
 			ch.parent = transform;
-			ch.GetComponent<RectTransform>().anchoredPosition3D = new Vector3 (mxs[cur], mys[cur], 0f); 
-			ch.GetComponent<RectTransform>().localScale = new Vector3 (1f,1f,1f);
+			ch.anchoredPosition3D = new Vector3 (mxs[cur], mys[cur], 0f); 
+			ch.localScale = new Vector3 (1f,1f,1f);
 			ch.Find("up").Find("imge").GetComponent<UnityEngine.UI.Image>().sprite = imge;
 			// ClosedInfo looks up this name to replay the focus animation.
 			ch.name = "fn";
 			ch.gameObject.SetActive (true);
 		}
 
-		ore1 = (RectTransform)transform.Find ("n");
+		original = (RectTransform)transform.Find ("n");
 		for (int i = afcnt; i < 18; i++) {
-			ch = (RectTransform)Instantiate (ore1);
+			ch = Instantiate (original);
 			ch.parent = transform;
-			ch.GetComponent<RectTransform>().anchoredPosition3D = new Vector3 (mxs[i], mys[i], 0f); 
-			ch.GetComponent<RectTransform>().localScale = new Vector3 (1f,1f,1f);
+			ch.anchoredPosition3D = new Vector3 (mxs[i], mys[i], 0f); 
+			ch.localScale = new Vector3 (1f,1f,1f);
 			ch.Find("up").gameObject.SetActive (true);
-			ch.transform.name = string.Empty + i;
+			ch.name = string.Empty + i;
 			ch.gameObject.SetActive (true);
 		}
 	}
