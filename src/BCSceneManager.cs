@@ -400,24 +400,23 @@ public class BCSceneManager : MonoBehaviour
 
 	public void BCOnDown()
 	{
-		int arearand = PlayerPrefs.GetInt ("aret");
-		float cstartz = Camera.main.transform.position.z;
+		int aret = PlayerPrefs.GetInt ("aret");
 		// Alternates areas on each call: 2 builds indoor and stores 3, 3 builds the second lab and
 		// stores 2; other values build nothing but still schedule the hangar shutdown.
-		switch (arearand) {
+		switch (aret) {
 		case 2:
 			arefs = new Transform[2];
 			BCFirstIndoor (0);
 			BCEnableHupper (0);
-			arearand = 3;
-			PlayerPrefs.SetInt ("aret", arearand);
+			aret = 3;
+			PlayerPrefs.SetInt ("aret", aret);
 			break;
 		case 3:
 			arefs = new Transform[2];
 			BCFirstScndLab (0);
 			BCEnableHupper (1);
-			arearand = 2;
-			PlayerPrefs.SetInt ("aret", arearand);
+			aret = 2;
+			PlayerPrefs.SetInt ("aret", aret);
 			break;
 		}
 		StartCoroutine (DisableHangar ());
@@ -429,24 +428,22 @@ public class BCSceneManager : MonoBehaviour
 	/// </summary>
 	public void BCEnableHupper(int nd)
 	{
-		Transform cpld = Instantiate (hupper, new Vector3 (0f, 0f, 0f), Quaternion.identity) as Transform;
+		Transform cpld = Instantiate (hupper, new Vector3 (0f, 0f, 0f), Quaternion.identity);
 		cpld.localRotation = hupper.localRotation;
 		cpld.localScale = new Vector3 (24, 24, 24);
 		switch (nd) {
 		case 0:
-			Vector3 asd = hupref;
-			asd.x = asd.x;
-			asd.y += 121.6f;
-			asd.z += 35455;
-			cpld.localPosition = new Vector3 (asd.x, asd.y, asd.z);
+			Vector3 pos = hupref;
+			pos.y += 121.6f;
+			pos.z += 35455;
+			cpld.localPosition = pos;
 			cpld.gameObject.SetActive (true);
 			break;
 		case 1:
-			asd = hupref;
-			asd.x = asd.x;
-			asd.y += 66f;
-			asd.z += 32362;
-			cpld.localPosition = new Vector3 (asd.x, asd.y, asd.z);
+			pos = hupref;
+			pos.y += 66f;
+			pos.z += 32362;
+			cpld.localPosition = pos;
 			cpld.gameObject.SetActive (true);
 			break;
 		}
@@ -462,7 +459,7 @@ public class BCSceneManager : MonoBehaviour
 
 	private void BCCopyIndoor()
 	{
-		Transform cpld = Instantiate (indoor, new Vector3 (0f, 0f, 0f), Quaternion.identity) as Transform;
+		Transform cpld = Instantiate (indoor, new Vector3 (0f, 0f, 0f), Quaternion.identity);
 		float cstartz = Camera.main.transform.position.z;
 		cstartz += 2268;
 		cpld.position = new Vector3 (1024, -1020.6f, cstartz);
@@ -475,7 +472,7 @@ public class BCSceneManager : MonoBehaviour
 
 	private void BCCopyScndLab()
 	{
-		Transform cpld = Instantiate (scndlab, new Vector3 (0f, 0f, 0f), Quaternion.identity) as Transform;
+		Transform cpld = Instantiate (scndlab, new Vector3 (0f, 0f, 0f), Quaternion.identity);
 		float cstartz = Camera.main.transform.position.z;
 		cstartz += 822;
 		cpld.position = new Vector3 (1024, -969, cstartz);
@@ -488,7 +485,7 @@ public class BCSceneManager : MonoBehaviour
 
 	private void BCFirstIndoor(int nd)
 	{
-		Transform cpld = Instantiate (indoor, new Vector3 (0f, 0f, 0f), Quaternion.identity) as Transform;
+		Transform cpld = Instantiate (indoor, new Vector3 (0f, 0f, 0f), Quaternion.identity);
 		switch (nd) {
 		case 0:
 			float cstartz = Camera.main.transform.position.z;
@@ -500,11 +497,10 @@ public class BCSceneManager : MonoBehaviour
 			arefs [0] = cpld;
 			break;
 		case 1:
-			Vector3 asd = hupref;
-			asd.x = asd.x;
-			asd.y -= 62f;
-			asd.z += 26184f;
-			cpld.position = new Vector3 (asd.x, asd.y, asd.z);
+			Vector3 pos = hupref;
+			pos.y -= 62f;
+			pos.z += 26184f;
+			cpld.position = pos;
 			cpld.localRotation = indoor.localRotation;
 			cpld.localScale = new Vector3 (1f, 1f, 1f);
 			cpld.gameObject.SetActive (true);
@@ -520,7 +516,7 @@ public class BCSceneManager : MonoBehaviour
 
 	private void BCFirstScndLab(int nd)
 	{
-		Transform cpld = Instantiate (scndlab, new Vector3 (0f, 0f, 0f), Quaternion.identity) as Transform;
+		Transform cpld = Instantiate (scndlab, new Vector3 (0f, 0f, 0f), Quaternion.identity);
 		switch (nd) {
 		case 0:
 			float cstartz = Camera.main.transform.position.z;
@@ -532,11 +528,10 @@ public class BCSceneManager : MonoBehaviour
 			arefs [0] = cpld;
 			break;
 		case 1:
-			Vector3 asd = hupref;
-			asd.x = asd.x;
-			asd.y -= 10f;
-			asd.z += 24740;
-			cpld.localPosition = new Vector3 (asd.x, asd.y, asd.z);
+			Vector3 pos = hupref;
+			pos.y -= 10f;
+			pos.z += 24740;
+			cpld.localPosition = pos;
 			cpld.localRotation = scndlab.localRotation;
 			cpld.localScale = new Vector3 (1f, 1f, 1f);
 			cpld.gameObject.SetActive (true);
@@ -697,10 +692,8 @@ public class BCSceneManager : MonoBehaviour
 	private void StartIndoor()
 	{
 		arefs = new Transform[2];
-		Transform cpld = Instantiate (indoor, new Vector3 (0f, 0f, 0f), Quaternion.identity) as Transform;
-		float cstartz = 0;
-		cstartz += 2268;
-		cpld.position = new Vector3 (1024, -1020.6f, cstartz);
+		Transform cpld = Instantiate (indoor, new Vector3 (0f, 0f, 0f), Quaternion.identity);
+		cpld.position = new Vector3 (1024, -1020.6f, 2268);
 		cpld.localRotation = indoor.localRotation;
 		cpld.localScale = new Vector3 (1f, 1f, 1f);
 		cpld.gameObject.SetActive (true);
@@ -712,10 +705,8 @@ public class BCSceneManager : MonoBehaviour
 	private void StartCopyIndoor()
 	{
 		arefs = new Transform[4];
-		Transform cpld = Instantiate (indoor, new Vector3 (0f, 0f, 0f), Quaternion.identity) as Transform;
-		float cstartz = 0;
-		cstartz += 2268;
-		cpld.position = new Vector3 (1024, -1020.6f, cstartz);
+		Transform cpld = Instantiate (indoor, new Vector3 (0f, 0f, 0f), Quaternion.identity);
+		cpld.position = new Vector3 (1024, -1020.6f, 2268);
 		cpld.localRotation = indoor.localRotation;
 		cpld.localScale = new Vector3 (1f, 1f, 1f);
 		cpld.gameObject.SetActive (true);
@@ -727,10 +718,8 @@ public class BCSceneManager : MonoBehaviour
 	private void StartScndLab()
 	{
 		arefs = new Transform[2];
-		Transform cpld = Instantiate (scndlab, new Vector3 (0f, 0f, 0f), Quaternion.identity) as Transform;
-		float cstartz = 0;
-		cstartz += 822;
-		cpld.position = new Vector3 (1024, -969, cstartz);
+		Transform cpld = Instantiate (scndlab, new Vector3 (0f, 0f, 0f), Quaternion.identity);
+		cpld.position = new Vector3 (1024, -969, 822);
 		cpld.localRotation = scndlab.localRotation;
 		cpld.localScale = new Vector3 (1f, 1f, 1f);
 		cpld.gameObject.SetActive (true);
@@ -742,10 +731,8 @@ public class BCSceneManager : MonoBehaviour
 	private void StartCoScndLab()
 	{
 		arefs = new Transform[4];
-		Transform cpld = Instantiate (scndlab, new Vector3 (0f, 0f, 0f), Quaternion.identity) as Transform;
-		float cstartz = 0;
-		cstartz += 822;
-		cpld.position = new Vector3 (1024, -969, cstartz);
+		Transform cpld = Instantiate (scndlab, new Vector3 (0f, 0f, 0f), Quaternion.identity);
+		cpld.position = new Vector3 (1024, -969, 822);
 		cpld.localRotation = scndlab.localRotation;
 		cpld.localScale = new Vector3 (1f, 1f, 1f);
 		cpld.gameObject.SetActive (true);
