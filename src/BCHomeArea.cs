@@ -157,7 +157,7 @@ public class BCHomeArea : MonoBehaviour {
 			charlight.transform.localPosition = new Vector3(0, 64, -64);
 			charlight.transform.rotation = Quaternion.identity;
 			charlight.transform.rotation = Quaternion.Euler(new Vector3(45, 60, 30));
-			charlight.GetComponent<Light>().intensity = 0.3f;
+			charlight.intensity = 0.3f;
 			SetSpecificParam();
 			mainroot.gameObject.SetActive(true);
 			transform.Find("mission").gameObject.SetActive(false);
@@ -181,27 +181,27 @@ public class BCHomeArea : MonoBehaviour {
 			case 6:
 				charlight.transform.rotation = Quaternion.identity;
 				charlight.transform.rotation = Quaternion.Euler(new Vector3(30, 135, 0));
-				charlight.GetComponent<Light>().intensity = 0.2f;
+				charlight.intensity = 0.2f;
 			break;
 			case 3:
 				charlight.transform.rotation = Quaternion.identity;
 				charlight.transform.rotation = Quaternion.Euler(new Vector3(0, 210, 0));
-				charlight.GetComponent<Light>().intensity = 0.4f;
+				charlight.intensity = 0.4f;
 			break;
 			case 2:
 				charlight.transform.rotation = Quaternion.identity;
 				charlight.transform.rotation = Quaternion.Euler(new Vector3(30, 170, 0));
-				charlight.GetComponent<Light>().intensity = 0.25f;
+				charlight.intensity = 0.25f;
 			break;
 			case 4:
 				charlight.transform.rotation = Quaternion.identity;
 				charlight.transform.rotation = Quaternion.Euler(new Vector3(30, 135, 0));
-				charlight.GetComponent<Light>().intensity = 0.3f;
+				charlight.intensity = 0.3f;
 			break;
 			default:
 				charlight.transform.rotation = Quaternion.identity;
 				charlight.transform.rotation = Quaternion.Euler(new Vector3(30, 135, 0));
-				charlight.GetComponent<Light>().intensity = 0.5f;
+				charlight.intensity = 0.5f;
 			break;
 		}
 	}
@@ -230,33 +230,32 @@ public class BCHomeArea : MonoBehaviour {
 	/// </summary>
 	void BCSetMainrootCha () {
 		Transform pls = transform.Find("fusion").Find("players");
-		int ids = PlayerPrefs.GetInt("curcarId");
+		int curcarid = PlayerPrefs.GetInt("curcarId");
 		// The roster child under fusion/players is found by the numeric curcarId as its name, so
 		// character 3 must be a child named "3". An id with no matching child makes Find return
 		// null and this line throws.
-		GameObject cwe = (GameObject)Instantiate(pls.Find(""+ids).gameObject, new Vector3(0,0,0), Quaternion.identity);
-		Transform cwi = cwe.transform;
+		Transform clone = Instantiate(pls.Find(""+curcarid).gameObject, new Vector3(0,0,0), Quaternion.identity).transform;
 		// The clone's own shadow is dropped so the placeholder's shadow can be moved onto it and
 		// no second shadow shows.
-		Destroy(cwi.Find("shadow").gameObject);
-		cwi.parent = defrun.parent;
-		cwi.localPosition = defrun.localPosition;
-		cwi.localRotation = defrun.localRotation;
-		cwi.localScale = defrun.localScale;
+		Destroy(clone.Find("shadow").gameObject);
+		clone.parent = defrun.parent;
+		clone.localPosition = defrun.localPosition;
+		clone.localRotation = defrun.localRotation;
+		clone.localScale = defrun.localScale;
 		// Shadow, body and smoke are reparented before defrun is destroyed, because destroying
 		// defrun would destroy them along with it.
-		realshadow = defrun.Find("shadow").transform;
-		realshadow.parent = cwi;
-		defrun.Find("body").transform.parent = cwi;
-		defrun.Find("smoke").transform.parent = cwi;
-		cwi.gameObject.AddComponent<BCCharacterAnims>();
-		cwi.name = defrun.name;
+		realshadow = defrun.Find("shadow");
+		realshadow.parent = clone;
+		defrun.Find("body").parent = clone;
+		defrun.Find("smoke").parent = clone;
+		clone.gameObject.AddComponent<BCCharacterAnims>();
+		clone.name = defrun.name;
 		
 		// This runs after the clone takes defrun's name, so later lookups by that name find the
 		// clone. Destroy is deferred to the end of the frame, so for this frame both objects carry
 		// the name.
 		Destroy(defrun.gameObject);
-		if(!cwi.gameObject.activeSelf){cwi.gameObject.SetActive(true);}
+		if(!clone.gameObject.activeSelf){clone.gameObject.SetActive(true);}
 	}
 
 	public void PlayMissionMode () {
@@ -275,22 +274,21 @@ public class BCHomeArea : MonoBehaviour {
 	void SetNowStart () {
 		charcamera.enabled = false;
 		Transform pls = transform.Find("fusion").Find("players");
-		int ids = PlayerPrefs.GetInt("curcarId");
-		GameObject cwe = (GameObject)Instantiate(pls.Find(""+ids).gameObject, new Vector3(0,0,0), Quaternion.identity);
-		Transform cwi = cwe.transform;
-		Destroy(cwi.Find("shadow").gameObject);
-		cwi.parent = defrun.parent;
-		cwi.localPosition = defrun.localPosition;
-		cwi.localRotation = defrun.localRotation;
-		cwi.localScale = defrun.localScale;
-		realshadow = defrun.Find("shadow").transform;
-		realshadow.parent = cwi;
-		defrun.Find("body").transform.parent = cwi;
-		defrun.Find("smoke").transform.parent = cwi;
-		cwi.name = defrun.name;
+		int curcarid = PlayerPrefs.GetInt("curcarId");
+		Transform clone = Instantiate(pls.Find(""+curcarid).gameObject, new Vector3(0,0,0), Quaternion.identity).transform;
+		Destroy(clone.Find("shadow").gameObject);
+		clone.parent = defrun.parent;
+		clone.localPosition = defrun.localPosition;
+		clone.localRotation = defrun.localRotation;
+		clone.localScale = defrun.localScale;
+		realshadow = defrun.Find("shadow");
+		realshadow.parent = clone;
+		defrun.Find("body").parent = clone;
+		defrun.Find("smoke").parent = clone;
+		clone.name = defrun.name;
 		Destroy(defrun.gameObject);
-		if(!cwi.gameObject.activeSelf){cwi.gameObject.SetActive(true);}
-		cwi.gameObject.AddComponent<BCCharacterAnims>();
+		if(!clone.gameObject.activeSelf){clone.gameObject.SetActive(true);}
+		clone.gameObject.AddComponent<BCCharacterAnims>();
 		StartCoroutine( NowGoGoGo () );
 	}
 	
@@ -304,22 +302,21 @@ public class BCHomeArea : MonoBehaviour {
 
 	void SetNextMission () {
 		Transform pls = transform.Find("fusion").Find("players");
-		int ids = PlayerPrefs.GetInt("curcarId");
-		GameObject cwe = (GameObject)Instantiate(pls.Find(""+ids).gameObject, new Vector3(0,0,0), Quaternion.identity);
-		Transform cwi = cwe.transform;
-		Destroy(cwi.Find("shadow").gameObject);
-		cwi.parent = defrun.parent;
-		cwi.localPosition = defrun.localPosition;
-		cwi.localRotation = defrun.localRotation;
-		cwi.localScale = defrun.localScale;
-		realshadow = defrun.Find("shadow").transform;
-		realshadow.parent = cwi;
-		defrun.Find("body").transform.parent = cwi;
-		defrun.Find("smoke").transform.parent = cwi;
-		cwi.name = defrun.name;
+		int curcarid = PlayerPrefs.GetInt("curcarId");
+		Transform clone = Instantiate(pls.Find(""+curcarid).gameObject, new Vector3(0,0,0), Quaternion.identity).transform;
+		Destroy(clone.Find("shadow").gameObject);
+		clone.parent = defrun.parent;
+		clone.localPosition = defrun.localPosition;
+		clone.localRotation = defrun.localRotation;
+		clone.localScale = defrun.localScale;
+		realshadow = defrun.Find("shadow");
+		realshadow.parent = clone;
+		defrun.Find("body").parent = clone;
+		defrun.Find("smoke").parent = clone;
+		clone.name = defrun.name;
 		Destroy(defrun.gameObject);
-		if(!cwi.gameObject.activeSelf){cwi.gameObject.SetActive(true);}
-		cwi.gameObject.AddComponent<BCCharacterAnims>();
+		if(!clone.gameObject.activeSelf){clone.gameObject.SetActive(true);}
+		clone.gameObject.AddComponent<BCCharacterAnims>();
 		PressedMissionMode();
 	}
 	
@@ -332,27 +329,26 @@ public class BCHomeArea : MonoBehaviour {
 		Destroy(mainroot.gameObject.GetComponent("BCTouchManager"));
 		Transform pls = transform.Find("fusion").Find("players");
 		// The tutorial always uses character 0, whatever curcarId holds.
-		GameObject cwe = (GameObject)Instantiate(pls.Find(""+0).gameObject, new Vector3(0,0,0), Quaternion.identity);
-		Transform cwi = cwe.transform;
+		Transform clone = Instantiate(pls.Find("0").gameObject, new Vector3(0,0,0), Quaternion.identity).transform;
 		// The body mesh is hidden until BCSetTuiArea re-enables it 0.1 s later, after the tutorial
 		// scene has been set up.
-		cwi.Find("surface").gameObject.GetComponent<SkinnedMeshRenderer>().enabled = false;
-		Destroy(cwi.Find("shadow").gameObject);
-		cwi.parent = defrun.parent;
-		cwi.localPosition = defrun.localPosition;
-		cwi.localRotation = defrun.localRotation;
-		cwi.localScale = defrun.localScale;
-		realshadow = defrun.Find("shadow").transform;
-		realshadow.parent = cwi;
-		defrun.Find("body").transform.parent = cwi;
-		defrun.Find("smoke").transform.parent = cwi;
-		cwi.name = defrun.name;
+		clone.Find("surface").gameObject.GetComponent<SkinnedMeshRenderer>().enabled = false;
+		Destroy(clone.Find("shadow").gameObject);
+		clone.parent = defrun.parent;
+		clone.localPosition = defrun.localPosition;
+		clone.localRotation = defrun.localRotation;
+		clone.localScale = defrun.localScale;
+		realshadow = defrun.Find("shadow");
+		realshadow.parent = clone;
+		defrun.Find("body").parent = clone;
+		defrun.Find("smoke").parent = clone;
+		clone.name = defrun.name;
 		// refrush keeps the clone so the coroutine can find its surface after defrun has been
 		// destroyed.
-		refrush = cwi;
+		refrush = clone;
 		Destroy(defrun.gameObject);
-		if(!cwi.gameObject.activeSelf){cwi.gameObject.SetActive(true);}
-		cwi.gameObject.AddComponent<BCCharacterAnims>();
+		if(!clone.gameObject.activeSelf){clone.gameObject.SetActive(true);}
+		clone.gameObject.AddComponent<BCCharacterAnims>();
 		mainroot.localPosition = new Vector3(1024, -8, 0);
 		mainroot.rotation = Quaternion.identity;
 		mainroot.rotation = Quaternion.Euler(new Vector3(0,0,0));
@@ -392,7 +388,7 @@ public class BCHomeArea : MonoBehaviour {
 				charlight.transform.localPosition = new Vector3(0, 64, -64);
 				charlight.transform.rotation = Quaternion.identity;
 				charlight.transform.rotation = Quaternion.Euler(new Vector3(45, 60, 30));
-				charlight.GetComponent<Light>().intensity = 0.2f;
+				charlight.intensity = 0.2f;
 			break;
 			case 5:
 				mainroot.localPosition = new Vector3(2078,1024.3f,1055);
@@ -403,7 +399,7 @@ public class BCHomeArea : MonoBehaviour {
 				charlight.transform.localPosition = new Vector3(0, 64, -64);
 				charlight.transform.rotation = Quaternion.identity;
 				charlight.transform.rotation = Quaternion.Euler(new Vector3(45, 60, 30));
-				charlight.GetComponent<Light>().intensity = 0.3f;
+				charlight.intensity = 0.3f;
 			break;
 			case 3:
 				mainroot.localPosition = new Vector3(2078,1024.4f,1055);
@@ -414,7 +410,7 @@ public class BCHomeArea : MonoBehaviour {
 				charlight.transform.localPosition = new Vector3(0, 64, -64);
 				charlight.transform.rotation = Quaternion.identity;
 				charlight.transform.rotation = Quaternion.Euler(new Vector3(45, 164, 30));
-				charlight.GetComponent<Light>().intensity = 0.3f;
+				charlight.intensity = 0.3f;
 			break;
 			case 2:
 				mainroot.localPosition = new Vector3(2078,1024.3f,1055);
@@ -425,7 +421,7 @@ public class BCHomeArea : MonoBehaviour {
 				charlight.transform.localPosition = new Vector3(0, 64, -64);
 				charlight.transform.rotation = Quaternion.identity;
 				charlight.transform.rotation = Quaternion.Euler(new Vector3(45, 60, 30));
-				charlight.GetComponent<Light>().intensity = 0.3f;
+				charlight.intensity = 0.3f;
 			break;
 			case 4:
 				mainroot.localPosition = new Vector3(2078,1024,1055);
@@ -436,7 +432,7 @@ public class BCHomeArea : MonoBehaviour {
 				charlight.transform.localPosition = new Vector3(0, 64, -64);
 				charlight.transform.rotation = Quaternion.identity;
 				charlight.transform.rotation = Quaternion.Euler(new Vector3(45, 60, 30));
-				charlight.GetComponent<Light>().intensity = 0.2f;
+				charlight.intensity = 0.2f;
 			break;
 			case 1:
 				mainroot.localPosition = new Vector3(2078,1024.3f,1055);
@@ -447,7 +443,7 @@ public class BCHomeArea : MonoBehaviour {
 				charlight.transform.localPosition = new Vector3(0, 64, -64);
 				charlight.transform.rotation = Quaternion.identity;
 				charlight.transform.rotation = Quaternion.Euler(new Vector3(45, 60, 30));
-				charlight.GetComponent<Light>().intensity = 0.3f;
+				charlight.intensity = 0.3f;
 			break;
 			default:
 				mainroot.localPosition = new Vector3(2078,1024,1055);
@@ -458,7 +454,7 @@ public class BCHomeArea : MonoBehaviour {
 				charlight.transform.localPosition = new Vector3(0, 64, -64);
 				charlight.transform.rotation = Quaternion.identity;
 				charlight.transform.rotation = Quaternion.Euler(new Vector3(45, 60, 30));
-				charlight.GetComponent<Light>().intensity = 0.3f;
+				charlight.intensity = 0.3f;
 			break;
 		}
 	}
