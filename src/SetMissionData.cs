@@ -21,7 +21,7 @@ public class SetMissionData : MonoBehaviour {
 		teams = new RectTransform[3];
 		for (int i=0;i<refs.Length;i++)
 		{
-			RectTransform nwObject = (RectTransform)Instantiate(refs[i]);
+			RectTransform nwObject = Instantiate(refs[i]);
 			// Setting parent this way keeps the world transform, so the local position and scale
 			// are set again below to match the source.
 			nwObject.parent = refs[i].parent;
@@ -41,8 +41,7 @@ public class SetMissionData : MonoBehaviour {
 	/// </summary>
 	private void iAchievements()
 	{
-		int ach=0;
-		ach = PlayerPrefs.GetInt ("achvmnts");
+		int ach = PlayerPrefs.GetInt ("achvmnts");
 		switch (ach) {
 		case 0:
 			if(currentId>0){
@@ -168,10 +167,10 @@ public class SetMissionData : MonoBehaviour {
 		// example, a limit of 50 with a value of 4 gives 200. The result is written back into
 		// limits.
 		if (types [currentId] == 0) {
-			int carcount = PlayerPrefs.GetInt ("curcarId");
-			string carda = PlayerPrefs.GetString ("character" + carcount);
-			int crprice = BCXFactorParse (carda, 8);
-			limits [currentId] = crprice * limits [currentId];
+			int curcarid = PlayerPrefs.GetInt ("curcarId");
+			string carda = PlayerPrefs.GetString ("character" + curcarid);
+			int factor = BCXFactorParse (carda, 8);
+			limits [currentId] = factor * limits [currentId];
 		}
 		// The title is 1-based: currentId 4 shows infotag[0] followed by 5.
 		tags [0].text =infotag[0]+(currentId + 1);
@@ -255,7 +254,6 @@ public class SetMissionData : MonoBehaviour {
 	private int BCXFactorParse(string data,int length)
 	{
 		string[] stringArray =new string[length];
-		int count =1;
 		int counter = 0;
 		string opers = string.Empty;
 		for(int i = 0 ;i < data.Length;i++)
@@ -268,15 +266,14 @@ public class SetMissionData : MonoBehaviour {
 				counter++;
 			}
 		}
-		count = int.Parse (stringArray [2]);
-		return count;
+		return int.Parse (stringArray [2]);
 	}
 	public void PressedPlayDown()
 	{
 		// Saved in the same "text;limit;type;" layout that BCXFactorParse-style readers split on
 		// ';'.
-		string mods = this.mods [currentId]+";"+this.limits[currentId]+ ";" +this.types [currentId]+";";
-		PlayerPrefs.SetString ("curmission", mods);
+		string curmission = this.mods [currentId]+";"+this.limits[currentId]+ ";" +this.types [currentId]+";";
+		PlayerPrefs.SetString ("curmission", curmission);
 	}
 	public void PressedPlayUp()
 	{
@@ -755,12 +752,12 @@ public class SetMissionData : MonoBehaviour {
 	private void SetFocId()
 	{
 		currentId = PlayerPrefs.GetInt ("currmiss");
-		int resto = currentId % 54;
+		int slot = currentId % 54;
 		if (currentId >= 54) {
-			resto = currentId % 36;
-			resto += 18;
+			slot = currentId % 36;
+			slot += 18;
 		} else {
-			resto = currentId % 54;
+			slot = currentId % 54;
 		}
 
 		if (currentId >= 36) {
@@ -769,7 +766,7 @@ public class SetMissionData : MonoBehaviour {
 		}
 
 		// The slot is stored first, because SetFocusableId reads it back from "currfomiss".
-		PlayerPrefs.SetInt ("currfomiss", resto);
+		PlayerPrefs.SetInt ("currfomiss", slot);
 		SetFocusableId ();
 	}
 	private void SetMissionTypes(int sid)
@@ -785,8 +782,8 @@ public class SetMissionData : MonoBehaviour {
 	/// </summary>
 	private void SetLisan()
 	{
-		int lisanker= PlayerPrefs.GetInt ("lisanid");
-		switch (lisanker) {
+		int lisanid= PlayerPrefs.GetInt ("lisanid");
+		switch (lisanid) {
 		case 5:
 			{
 				infotag = new string[2];
@@ -879,7 +876,7 @@ public class SetMissionData : MonoBehaviour {
 		}
 		// Language labels must be set before the missions load, because the load chain ends in
 		// code that reads infotag.
-		BCGetMissions (lisanker);
+		BCGetMissions (lisanid);
 	}
 	/// <summary>
 	/// 0 means the list is shown. 1 means the info panel is open.
