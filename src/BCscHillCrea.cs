@@ -7,11 +7,11 @@ public class BCscHillCrea : MonoBehaviour {
 		// Each copy is placed 2.82 to the right of "h", e.g. cnt 3 puts copies at +2.82, +5.64,
 		// +8.46; "h" itself stays as the first piece.
 		for (int i = 0; i < cnt; i++) {
-			Transform cpld = transform.Find ("h");
-			Transform ins = Instantiate (cpld, new Vector3 (0f, 0f, 0f), Quaternion.identity) as Transform;
-			ins.parent = cpld.parent;
-			ins.localPosition = new Vector3 (cpld.localPosition.x + (2.82f * (i + 1)), cpld.localPosition.y, cpld.localPosition.z);
-			ins.localRotation = cpld.localRotation;
+			Transform piece = transform.Find ("h");
+			Transform ins = Instantiate (piece, new Vector3 (0f, 0f, 0f), Quaternion.identity);
+			ins.parent = piece.parent;
+			ins.localPosition = new Vector3 (piece.localPosition.x + (2.82f * (i + 1)), piece.localPosition.y, piece.localPosition.z);
+			ins.localRotation = piece.localRotation;
 			ins.localScale = new Vector3 (1f, 1f, 1f);
 			ins.gameObject.isStatic = true;
 
