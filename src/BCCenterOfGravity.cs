@@ -12,17 +12,17 @@ public class BCCenterOfGravity : MonoBehaviour {
   private bool isNoAny = false;
   private bool isHele = false;
   private int ais = 0;
-  private Transform hiit;
+  private Transform lastHit;
 
   // Use this for initialization
   void Awake () {
-    anim = runmanager.Find ("runner").transform.GetComponent<Animator> ();
+    anim = runmanager.Find ("runner").GetComponent<Animator> ();
   }
 
   void Update(){
     // Retries the lookup if the runner's Animator was missing at Awake.
     if (anim == null) {
-      anim = runmanager.Find ("runner").transform.GetComponent<Animator> ();
+      anim = runmanager.Find ("runner").GetComponent<Animator> ();
     }
     AnimatorStateInfo currentBaseState = anim.GetCurrentAnimatorStateInfo (0);
 
@@ -32,9 +32,9 @@ public class BCCenterOfGravity : MonoBehaviour {
     } 
 
     if (currentBaseState.IsName ("hillside")) {
-      Vector3 fwd = transform.TransformDirection (Vector3.down);
+      Vector3 down = transform.TransformDirection (Vector3.down);
       RaycastHit hit;
-      if (Physics.Raycast (transform.position, fwd, out hit, 256f)) {
+      if (Physics.Raycast (transform.position, down, out hit, 256f)) {
         float distance = Vector3.Distance (transform.position, hit.point);
         float dis = distance - 10;
         // On "hillside", any distance outside 8 to 12 moves the root a fixed 2 units per frame
@@ -44,9 +44,9 @@ public class BCCenterOfGravity : MonoBehaviour {
         }
       }
     } else if ( currentBaseState.IsName ("jump") || currentBaseState.IsName ("jor")) {
-      Vector3 fwd = transform.TransformDirection (Vector3.down);
+      Vector3 down = transform.TransformDirection (Vector3.down);
       RaycastHit hit;
-      if (Physics.Raycast (transform.position, fwd, out hit, 256f)) {
+      if (Physics.Raycast (transform.position, down, out hit, 256f)) {
         if(!hit.transform.tag.Equals ("gro") && !hit.transform.tag.Equals ("hill")){
           return;
         }
@@ -58,9 +58,9 @@ public class BCCenterOfGravity : MonoBehaviour {
         }
       }
     } else {
-      Vector3 fwd = transform.TransformDirection (Vector3.down);
+      Vector3 down = transform.TransformDirection (Vector3.down);
       RaycastHit hit;
-      if (Physics.Raycast (transform.position, fwd, out hit, 256f)) {
+      if (Physics.Raycast (transform.position, down, out hit, 256f)) {
         // In no-gravity mode only an "exitarea" hit ends it, and no height correction runs.
         if (isNoGravity) {
           if(hit.transform.tag.Equals ("exitarea")){
@@ -96,7 +96,7 @@ public class BCCenterOfGravity : MonoBehaviour {
           }
         }
         // BCClearForward uses the last hit and stays null until a ray hits.
-        hiit = hit.transform;
+        lastHit = hit.transform;
       }else{
         if (isNoGravity) {
           return;
@@ -112,7 +112,7 @@ public class BCCenterOfGravity : MonoBehaviour {
   }
 
   public void BCClearForward(){
-    hiit.root.SendMessage ("ClearForward", hiit);
+    lastHit.root.SendMessage ("ClearForward", lastHit);
   }
 
   public void BCHaveGround(){
