@@ -28,7 +28,7 @@ yield return www;
  
 // Any request error counts as no internet, so a slow or blocked host also triggers the warning.
 if (www.error != null) {
-transform.root.transform.SendMessage("PressEventButNoEthernet");
+transform.root.SendMessage("PressEventButNoEthernet");
 }
 www.Dispose();
 }

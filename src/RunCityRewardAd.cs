@@ -84,7 +84,7 @@ public class RunCityRewardAd : MonoBehaviour
     public void ShowForPack()
     {
         // The pack reward goes to the object named "shop" under the scene root.
-        vidRec = shop.root.Find("shop").transform;
+        vidRec = shop.root.Find("shop");
         if (this.rewardBasedVideo.IsLoaded()) { watchState = 1; this.rewardBasedVideo.Show(); }
     }
 }
