@@ -6,10 +6,10 @@ public class BCSelectChar : MonoBehaviour {
 
 	public void BCCharSelect(int id)
 	{
-		Transform char1 = transform.Find ("char" + id);
+		Transform chosen = transform.Find ("char" + id);
 		// Only switches when the chosen character is hidden; selectedId starts at 0, so "char0" is
 		// assumed to be the one shown first.
-		if (!char1.gameObject.activeSelf) {
+		if (!chosen.gameObject.activeSelf) {
 			transform.Find ("char" + selectedId).gameObject.SetActive (false);
 			selectedId = id;
 			transform.Find ("char" + selectedId).gameObject.SetActive (true);

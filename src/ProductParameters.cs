@@ -10,7 +10,7 @@ public class ProductParameters : MonoBehaviour
     public Transform videoAd, meHead;
     public AudioSource sfx;
 
-    Vector2 dis;
+    Vector2 pressPos;
     int itouched;
 
     /// <summary>
@@ -39,14 +39,14 @@ public class ProductParameters : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             // The press position is stored so the release can tell a tap from a drag.
-            dis = Input.mousePosition;
+            pressPos = Input.mousePosition;
             itouched = 1;
         }
         if (Input.GetMouseButtonUp(0))
         {
             // The drag limit grows with screen width: on a 1280-pixel screen a move over 20 pixels
             // counts as a drag and is ignored.
-            int myDistance = (int)Vector2.Distance(dis, Input.mousePosition);
+            int myDistance = (int)Vector2.Distance(pressPos, Input.mousePosition);
             if (myDistance > Screen.width / 64)
                 return;
             // The 2D ray starts at the screen point, so it only hits colliders laid out in
