@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 16: the events screen.</summary>
+/// <summary>The events screen.</summary>
 public class EventTests : SceneTest
 {
 	const string List = "maincvs/activities/list/";

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 4, 12 and 17: first launch, tutorial, start routing, home menu, characters, windows.</summary>
+/// <summary>First launch, tutorial, start routing, home menu, characters, windows.</summary>
 public class HomeTests : SceneTest
 {
 	[Fact]

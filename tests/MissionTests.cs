@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 6: the mission screen, its maps and its info panel.</summary>
+/// <summary>The mission screen, its maps and its info panel.</summary>
 public class MissionTests : SceneTest
 {
 	const string Groups = "home/mission/scroller/groups/";

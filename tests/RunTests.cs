@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 5 and 7 to 11: run starts, crashes, continues, results, pause and area streaming.</summary>
+/// <summary>Run starts, crashes, continues, results, pause and area streaming.</summary>
 public class RunTests : SceneTest
 {
 	[Fact]

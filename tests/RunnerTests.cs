@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 18: the runner's helpers.</summary>
+/// <summary>The runner's helpers.</summary>
 public class RunnerTests : SceneTest
 {
 	Transform body, ground;

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using GoogleMobileAds.Api;
 using Xunit;
 
-/// <summary>Jobs 13 to 15: the shop, its offers and the ads.</summary>
+/// <summary>The shop, its offers and the ads.</summary>
 public class ShopTests : SceneTest
 {
 	const string Offers = "maincvs/shop/product/scroller/offers";
