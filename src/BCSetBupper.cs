@@ -33,43 +33,43 @@ public class BCSetBupper : MonoBehaviour {
 	/// </summary>
 	private string BCTextOfNumber(int cnt)
 	{
-		string doc = string.Empty;
+		string text = string.Empty;
 		if (cnt < 1000) {
-			doc = string.Empty + cnt;
+			text = string.Empty + cnt;
 		} else if (cnt < 1000000) {
 			int one = cnt % 1000;
-			doc = string.Empty + one;
+			text = string.Empty + one;
 			// Pads the low group to three digits so 1005 does not read "1,5".
 			if (one < 10) {
-				doc = "00" + one;
+				text = "00" + one;
 			} else if (one < 100) {
-				doc = "0" + one;
+				text = "0" + one;
 			}
 			one = cnt / 1000;
-			doc = one + "," + doc;
+			text = one + "," + text;
 
 		} else if (cnt >= 1000000) {
 			int one = cnt % 1000;
-			doc = string.Empty + one;
+			text = string.Empty + one;
 			if (one < 10) {
-				doc = "00" + one;
+				text = "00" + one;
 			} else if (one < 100) {
-				doc = "0" + one;
+				text = "0" + one;
 			}
 			one = cnt / 1000;
 			int two = one % 1000;
 			if (two < 10) {
-				doc = "00" + two + "," + doc;
+				text = "00" + two + "," + text;
 			} else  if (two < 100) {
-				doc = "0" + two + "," + doc;
+				text = "0" + two + "," + text;
 			} else {
-				doc = two + "," + doc;
+				text = two + "," + text;
 			}
 			// Whatever is above a million goes in front unpadded, so int.MaxValue gives
 			// "2,147,483,647".
 			one = one / 1000;
-			doc = one + "," + doc;
+			text = one + "," + text;
 		}
-		return doc;
+		return text;
 	}
 }
